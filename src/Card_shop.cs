@@ -71,6 +71,10 @@ public class Card_shop : MonoBehaviour
     /// 卡片系統
     /// </summary>
     public GameObject 卡片系統;
+    /// <summary>
+    /// 玩家1停在商店格時由player_state設定
+    /// </summary>
+    public bool 玩家踩到;
 
     // Use this for initialization
     void Start()

@@ -669,7 +669,7 @@ public class player_state : MonoBehaviour
                                     // because this block repeats every frame until phase4 is set.
                                     if (target.tag == "商店"&&買完了==false)
                                     {
-                                        GameObject.Find("卡片商店").GetComponent<card_store>().玩家踩到 = true;
+                                        GameObject.Find("卡片商店").GetComponent<Card_shop>().玩家踩到 = true;
                                         買完了 = true;
                                     }
                                 }
