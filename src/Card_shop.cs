@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Holds the shop's UI references and per-card purchase counts. No logic runs here, because Start
-/// and Update are empty.
+/// The card shop that player 1 meets on a 商店 tile: it opens when 玩家踩到 is set, counts the
+/// cards chosen, sells them for player 1's money and ends the tile step.
 /// </summary>
 public class Card_shop : MonoBehaviour
 {
@@ -79,11 +79,124 @@ public class Card_shop : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        增加1.onClick.AddListener(() => 改變數量(1, 1));
+        增加2.onClick.AddListener(() => 改變數量(2, 1));
+        增加3.onClick.AddListener(() => 改變數量(3, 1));
+        增加4.onClick.AddListener(() => 改變數量(4, 1));
+        減少1.onClick.AddListener(() => 改變數量(1, -1));
+        減少2.onClick.AddListener(() => 改變數量(2, -1));
+        減少3.onClick.AddListener(() => 改變數量(3, -1));
+        減少4.onClick.AddListener(() => 改變數量(4, -1));
+        購買.onClick.AddListener(購買囉);
+        返回.onClick.AddListener(離開商店);
     }
 
     // Update is called once per frame
     void Update()
     {
+        // player_state sets 玩家踩到 once per visit; the page opens with nothing chosen.
+        if (玩家踩到)
+        {
+            玩家踩到 = false;
+            商店.gameObject.SetActive(true);
+            清空數量();
+            所持金.text = 玩家1().money.ToString("N0");
+        }
+    }
+
+    player_state 玩家1()
+    {
+        return GameObject.Find("GM").GetComponent<Game_Manager>().玩家1.GetComponent<player_state>();
+    }
+
+    /// <summary>
+    /// The card_system card sold as 卡片名稱[i].
+    /// </summary>
+    card 卡片(int i)
+    {
+        foreach (card c in 卡片系統.GetComponent<card_system>().cards)
+        {
+            if (c.name == 卡片名稱[i])
+            {
+                return c;
+            }
+        }
+        return null;
+    }
+
+    int[] 各數量()
+    {
+        return new int[] { 卡1_數量, 卡2_數量, 卡3_數量, 卡4_數量 };
+    }
+
+    /// <summary>
+    /// Each card's count times its price, e.g. 2 cards at 700 and 1 at 1000 make 2400.
+    /// </summary>
+    int 總金額()
+    {
+        int 總計 = 0;
+        for (int i = 0; i < 4; i++)
+        {
+            總計 += 各數量()[i] * 卡片(i).price;
+        }
+        return 總計;
+    }
+
+    /// <summary>
+    /// Raises or lowers card i's count, never below 0.
+    /// </summary>
+    void 改變數量(int i, int 增減)
+    {
+        switch (i)
+        {
+            case 1: 卡1_數量 += 增減; break;
+            case 2: 卡2_數量 += 增減; break;
+            case 3: 卡3_數量 += 增減; break;
+            case 4: 卡4_數量 += 增減; break;
+        }
+        if (卡1_數量 < 0) 卡1_數量 = 0;
+        if (卡2_數量 < 0) 卡2_數量 = 0;
+        if (卡3_數量 < 0) 卡3_數量 = 0;
+        if (卡4_數量 < 0) 卡4_數量 = 0;
+        消費金額.text = 總金額().ToString("N0");
+    }
+
+    void 清空數量()
+    {
+        卡1_數量 = 0;
+        卡2_數量 = 0;
+        卡3_數量 = 0;
+        卡4_數量 = 0;
+        消費金額.text = "0";
+    }
+
+    /// <summary>
+    /// Buys nothing and keeps the page open when player 1's money does not cover the sum.
+    /// </summary>
+    void 購買囉()
+    {
+        int 總計 = 總金額();
+        if (玩家1().money < 總計)
+        {
+            return;
+        }
+        玩家1().money -= 總計;
+        for (int i = 0; i < 4; i++)
+        {
+            卡片(i).持有數 += 各數量()[i];
+            所持數量[i] = 卡片(i).持有數;
+        }
+        離開商店();
+    }
+
+    /// <summary>
+    /// Closes the page, counts back to 0, and ends player 1's tile step.
+    /// </summary>
+    void 離開商店()
+    {
+        清空數量();
+        商店.gameObject.SetActive(false);
+        玩家1().phase4 = true;
     }
 }
 
