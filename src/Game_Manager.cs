@@ -218,8 +218,8 @@ public class Game_Manager : MonoBehaviour
 
                 玩家1.GetComponent<player_state>().job_tileX = PlayerPrefs.GetInt("job_tileX_1_auto");
                 玩家1.GetComponent<player_state>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_1_auto");
-                玩家2.GetComponent<player_state1>().job_tileX = PlayerPrefs.GetInt("job_tileX_1_auto");
-                玩家2.GetComponent<player_state1>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_1_auto");
+                玩家2.GetComponent<player_state1>().job_tileX = PlayerPrefs.GetInt("job_tileX_2_auto");
+                玩家2.GetComponent<player_state1>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_2_auto");
 
             }
             // The s1, s2 and s3 blocks read the same fields as the auto block. Only the key suffix
@@ -321,8 +321,8 @@ public class Game_Manager : MonoBehaviour
 
                 玩家1.GetComponent<player_state>().job_tileX = PlayerPrefs.GetInt("job_tileX_1_s1");
                 玩家1.GetComponent<player_state>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_1_s1");
-                玩家2.GetComponent<player_state1>().job_tileX = PlayerPrefs.GetInt("job_tileX_1_s1");
-                玩家2.GetComponent<player_state1>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_1_s1");
+                玩家2.GetComponent<player_state1>().job_tileX = PlayerPrefs.GetInt("job_tileX_2_s1");
+                玩家2.GetComponent<player_state1>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_2_s1");
 
             }
             if (GameObject.Find("LoadData").GetComponent<load_data>().load_s2 == true)
@@ -422,8 +422,8 @@ public class Game_Manager : MonoBehaviour
 
                 玩家1.GetComponent<player_state>().job_tileX = PlayerPrefs.GetInt("job_tileX_1_s2");
                 玩家1.GetComponent<player_state>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_1_s2");
-                玩家2.GetComponent<player_state1>().job_tileX = PlayerPrefs.GetInt("job_tileX_1_s2");
-                玩家2.GetComponent<player_state1>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_1_s2");
+                玩家2.GetComponent<player_state1>().job_tileX = PlayerPrefs.GetInt("job_tileX_2_s2");
+                玩家2.GetComponent<player_state1>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_2_s2");
 
             }
             if (GameObject.Find("LoadData").GetComponent<load_data>().load_s3 == true)
@@ -523,8 +523,8 @@ public class Game_Manager : MonoBehaviour
 
                 玩家1.GetComponent<player_state>().job_tileX = PlayerPrefs.GetInt("job_tileX_1_s3");
                 玩家1.GetComponent<player_state>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_1_s3");
-                玩家2.GetComponent<player_state1>().job_tileX = PlayerPrefs.GetInt("job_tileX_1_s3");
-                玩家2.GetComponent<player_state1>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_1_s3");
+                玩家2.GetComponent<player_state1>().job_tileX = PlayerPrefs.GetInt("job_tileX_2_s3");
+                玩家2.GetComponent<player_state1>().job_tile_Y = PlayerPrefs.GetInt("job_tileY_2_s3");
 
             }
             // This sets the looks for the character choice just read from a save. For a new game,

@@ -142,7 +142,7 @@ public class UI_Manager : MonoBehaviour
         {
             上課或工作_k.color = new Color(255f, 255f, 255f, 255f);
             上課或工作_k.sprite = 工作;
-            上課或工作文字_k.text = player.gameObject.GetComponent<player_state>().現職工作;
+            上課或工作文字_k.text = player_k.gameObject.GetComponent<player_state1>().現職工作;
         }
         else if (player_k.gameObject.GetComponent<player_state1>().上課中)
         {

@@ -160,6 +160,7 @@ public class player_state : MonoBehaviour
             現在的正職 = map_manager.GetComponent<MapByhand>().map_pos[job_tileX, job_tile_Y];
         }
         now_play = GM.GetComponent<Game_Manager>().now_play;
+        天數 = GM.GetComponent<Game_Manager>().天數;
         // HP is clamped to the range 0 to 50. The upper bound is applied further down in this same
         // method.
         if (HP < 0)
@@ -311,7 +312,9 @@ public class player_state : MonoBehaviour
                             yield return new WaitForSeconds(2);
                             HP += 5;
                             money -= daily_cost;
+                            扣錢按過 = true;
                             扣錢加體.gameObject.SetActive(false);
+                            負債開啟 = true;
                             phase1 = true;
                         }
                         // The debt flow only runs when 負債開啟 is true. After 7 debt turns, the
@@ -325,9 +328,9 @@ public class player_state : MonoBehaviour
                             }
                             else
                             {
-                                // This branch also requires 扣錢按過, and nothing in this class sets
-                                // that flag to true. The text shows the countdown minus one,
-                                // because 負債回合數 is incremented just after it.
+                                // This branch also requires 扣錢按過, set once today's cost is paid.
+                                // The text shows the countdown minus one, because 負債回合數 is
+                                // incremented just after it.
                                 if (負債回合數 <7 && 負債按過 == false && 扣錢按過 == true)
                                 {
                                     負債按過 = true;
