@@ -67,21 +67,21 @@ namespace Host
             for (int i = 0; i < map.map.Length; i++) map.map[i] = new GameObject("tile" + i);
             board.SendMessage("Start");
             var tiles = new List<Component>();
-            var kinds = new Dictionary<string, int>();
             for (int x = 0; x < map.mapSizeX; x++)
                 for (int y = 0; y < map.mapSizeY; y++)
                 {
                     var tile = map.map_pos[x, y];
                     if (tile == null) continue;
+                    int i = System.Array.IndexOf(map.map, tile);
                     tile.name = "tile " + x + "," + y;
                     tile.transform.position = new Vector3(x * 2.245f, y * 2.24f, 0);
-                    tile.tag = 格子[System.Array.IndexOf(map.map, tile) % 格子.Length];
-                    kinds[tile.tag] = kinds.TryGetValue(tile.tag, out var n) ? n + 1 : 1;
-                    if (tile.tag == "打工") tiles.Add(PartTime(tile.AddComponent<parttime_script>(), n));
-                    if (tile.tag == "正職") tiles.Add(Company(tile.AddComponent<company_script>(), n));
+                    tile.tag = 格子[i % 格子.Length];
+                    if (tile.tag == "打工") tiles.Add(PartTime(tile.AddComponent<parttime_script>(), i / 格子.Length));
+                    if (tile.tag == "正職") tiles.Add(Company(tile.AddComponent<company_script>(), i / 格子.Length));
                     if (tile.tag == "課程") tiles.Add(tile.AddComponent<train_class>());
                     if (tile.tag == "事件") tiles.Add(tile.AddComponent<event_setting>());
                 }
+            foreach (var course in tiles.FindAll(t => t is train_class)) ((train_class)course).職訓 = true;
 
             var dice = Loading.Ui<Button>("骰子");
             var roll = dice.gameObject.AddComponent<BtnOnclick>();
@@ -139,6 +139,7 @@ namespace Host
             foreach (var e in events) Share(events[0], e);
             Loading.Fill(events.ToArray());
 
+            foreach (var notice in new[] { ps1.扣錢加體, ps1.負債, ps1.破產, ps2.扣錢加體, ps2.負債, ps2.破產 }) notice.gameObject.SetActive(false);
             manager.天數 = 1;
             ps1.HP = ps2.HP = 50;
             ps1.money = ps2.money = 3000;
@@ -173,7 +174,7 @@ namespace Host
                     f.SetValue(to, f.GetValue(from));
         }
 
-        /// <summary>Two part-time jobs, taking turns along the board.</summary>
+        /// <summary>Two part-time jobs, taking turns along the board (n counts from (0,0) in MapByhand's order).</summary>
         static Component PartTime(parttime_script job, int n)
         {
             Loading.Fill(job);

@@ -846,6 +846,10 @@ public class event_setting : MonoBehaviour {
 						事件 [19].gameObject.SetActive (true);
 						break;
 					}
+					// A choice card waits here, with no new draw, until its 是/否 handler clears 觸發.
+					while (事件編號 >= 16 && 觸發) {
+						yield return null;
+					}
 				}
 			}
 			// Same flow as the 玩家1 block, against player_state1. The two blocks must be kept in

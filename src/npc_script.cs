@@ -138,9 +138,10 @@ public class npc_script : MonoBehaviour
                 {
                     auto_dice = false;
                 }
-                // Waits until phase2 is set from outside and this piece's own steps count reaches
-                // 0, so the landing check runs only after movement has finished.
-                if (phase0 == true && phase1 == true && phase2 == true&&phase3==false&& this.gameObject.GetComponent<player_scrpit1>().steps==0)
+                // Waits until phase2 is set from outside, this piece's own steps count reaches 0
+                // and its final_target names the tile it stopped on, so the landing check runs
+                // only after movement has finished.
+                if (phase0 == true && phase1 == true && phase2 == true&&phase3==false&& this.gameObject.GetComponent<player_scrpit1>().steps==0 && this.gameObject.GetComponent<player_scrpit1>().final_target != null)
                 {
                     // Compares landing squares by final_target; player 1 is checked first, so if
                     // both players share the square only player 1 is paid.
@@ -194,7 +195,7 @@ public class npc_script : MonoBehaviour
                         GM.GetComponent<Game_Manager>().回合 = 1;
                     }
                     // Day 120 advances the day once more and sets 回合 to 4 instead of 1.
-                    if (GM.GetComponent<Game_Manager>().天數 == 120)
+                    else if (GM.GetComponent<Game_Manager>().天數 == 120)
                     {
                         GM.GetComponent<Game_Manager>().天數++;
                         phase0 = false;

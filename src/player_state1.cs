@@ -800,7 +800,7 @@ public class player_state1 : MonoBehaviour
                                     {
                                         phase4 = true;
                                     }
-                                    if (target.tag == "事件")
+                                    if (target.tag == "事件" || target.tag == "商店")
                                     {
                                         phase4 = true;
                                     }

@@ -46,15 +46,25 @@ public abstract class Play : IDisposable
     protected static player_state P1 { get { return Find<player_state>("玩家1"); } }
     protected static Game_Manager GM { get { return Find<Game_Manager>("GM"); } }
 
-    /// <summary>From the menu through the character page into the game, to where player 1 may roll.</summary>
-    protected static void NewGame(string heroine = "loli")
+    /// <summary>Runs frames until the check passes, for at most that many seconds of game time.</summary>
+    protected static void RunUntil(Func<bool> check, float seconds = 60)
+    {
+        for (int frame = 0; !check(); frame++)
+        {
+            Assert.True(frame < seconds * 30, "not reached in " + seconds + " s");
+            Engine.Frame();
+        }
+    }
+
+    /// <summary>From the menu through the character page into the game, then that many seconds (player 1 may roll after 5).</summary>
+    protected static void NewGame(string heroine = "loli", float seconds = 5)
     {
         Engine.Load("Menu");
         Engine.Frame();
         Click("start_btn");
         Click(heroine);
         Click("開始遊戲");
-        Engine.Run(5);
+        Engine.Run(seconds);
     }
 
     /// <summary>Rolls that many steps for player 1, then lets the piece walk.</summary>

@@ -1,0 +1,171 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The shop, the mended slips, and the rules and error paths that the jobs rest on.</summary>
+public class RuleTests : Play
+{
+    static Card_shop Shop { get { return Find<Card_shop>("卡片商店"); } }
+
+    [Fact]
+    public void Shop_sells_the_chosen_cards_for_player_1s_money_and_the_bag_shows_them()
+    {
+        NewGame();
+        Roll(4);
+        Assert.True(Shop.商店.gameObject.activeSelf);
+        Assert.Equal("2,800", Shop.所持金.text);
+        Click("減少1");
+        Click("增加1");
+        Click("增加1");
+        Assert.Equal("1,400", Shop.消費金額.text);
+        Click("購買");
+        var card = Find<card_system>("卡片系統").cards[2];
+        Assert.Equal((1400, 2, 2), (P1.money, card.持有數, Shop.所持數量[0]));
+        Assert.False(Shop.商店.gameObject.activeSelf);
+        Assert.True(P1.phase4);
+        Engine.Frame();
+        var bag = Find<bag_system>("背包");
+        Assert.Equal("持有×02", bag.持有數_文字[System.Array.IndexOf(bag.cards, card)].text);
+    }
+
+    [Fact]
+    public void Shop_sells_nothing_past_player_1s_money_and_back_ends_the_step_for_player_2()
+    {
+        NewGame();
+        P1.money = 1000;
+        Roll(4);
+        Click("增加1");
+        Click("增加1");
+        Click("購買");
+        Assert.Equal((1000, 0), (P1.money, Find<card_system>("卡片系統").cards[2].持有數));
+        Assert.True(Shop.商店.gameObject.activeSelf);
+        Assert.False(P1.phase4);
+        Click("Card_shop.返回");
+        Assert.Equal((false, 0, 1000), (Shop.商店.gameObject.activeSelf, Shop.卡1_數量, P1.money));
+        Assert.True(P1.phase4);
+        RunUntil(() => GM.回合 == 2, 3);
+    }
+
+    [Fact]
+    public void Overdraft_shows_the_countdown_and_the_seventh_overdrawn_turn_shows_bankruptcy()
+    {
+        NewGame("loli", 0.5f);
+        P1.money = 100;
+        Engine.Run(7);
+        Assert.Equal(-100, P1.money);
+        Assert.Equal(1, P1.負債回合數);
+        Assert.Equal("您的戶頭存款已透支。\n快想辦法開源節流吧！\n負債倒數 6 回合", P1.負債文字.text);
+        Assert.False(P1.破產.gameObject.activeSelf);
+        P1.負債回合數 = 7;
+        Engine.Run(2);
+        Assert.True(P1.破產.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void Player_2s_status_shows_player_2s_own_job()
+    {
+        NewGame();
+        var p2 = Find<player_state1>("玩家2");
+        p2.job_tileX = 8;
+        p2.現職工作 = "便利商店店員";
+        Engine.Frame();
+        Assert.True(p2.is_working);
+        Assert.Equal("便利商店店員", Find<Text>("上課或工作文字_k").text);
+        Assert.Equal("", Find<Text>("上課或工作文字").text);
+    }
+
+    [Fact]
+    public void Salary_follows_the_years_in_the_companys_category_and_sets_the_daily_cost()
+    {
+        NewGame();
+        Engine.Frame();
+        Assert.Equal((0, 200), (P1.薪資, P1.daily_cost));
+        P1.job_tileX = 2;
+        foreach (var (years, pay) in new[] { (0, 1800), (10, 2000), (20, 2200), (30, 2500) })
+        {
+            P1.year[3].value = years;
+            Engine.Frame();
+            Assert.Equal((pay, pay * 15 / 100), (P1.薪資, P1.daily_cost));
+        }
+    }
+
+    [Fact]
+    public void A_tired_worker_takes_leave_unpaid_until_the_notice_is_closed()
+    {
+        NewGame("loli", 0.5f);
+        P1.job_tileX = 2;
+        P1.現職工作 = "遊戲美術設計";
+        P1.上班消耗體力 = 10;
+        P1.HP = 4;
+        P1.phase2 = false;
+        Engine.Run(7);
+        Assert.True(P1.體力不足畫面.gameObject.activeSelf);
+        Assert.Equal(3000 - 270, P1.money);
+        Assert.False(Find<Button>("骰子").interactable);
+        Click("player_state.體力不足按鈕");
+        Assert.True(P1.phase2);
+        Engine.Frame();
+        Assert.True(Find<Button>("骰子").interactable);
+    }
+
+    [Fact]
+    public void A_low_hiring_chance_is_shown_and_a_failed_application_ends_the_step_jobless()
+    {
+        NewGame();
+        P1.ability[3].value = P1.ability[7].value = 10;
+        Roll(2, r => r.NextDouble() > 0.2);
+        Assert.EndsWith("錄取率 <40%", P1.正職文字.text);
+        Click("player_state.確認應徵");
+        Click("player_state.確認應徵2");
+        Assert.True(P1.錄取失敗.gameObject.activeSelf);
+        Click("player_state.錄取失敗確認");
+        Assert.True(P1.phase4);
+        Assert.Equal("", P1.現職工作);
+    }
+
+    [Fact]
+    public void The_computer_ends_its_turn_on_a_shop_tile()
+    {
+        NewGame();
+        Roll(6, r => r.Next(1, 3) == 1 && r.Next(1, 7) == 4);
+        RunUntil(() => Find<player_scrpit1>("玩家2").tileX == 4, 15);
+        RunUntil(() => GM.回合 == 3, 6);
+    }
+
+    [Fact]
+    public void Day_119_ends_with_day_120_and_day_120_with_the_ending()
+    {
+        NewGame();
+        GM.天數 = 119;
+        Roll(6, r => r.Next(1, 3) == 1);
+        RunUntil(() => GM.天數 != 119, 60);
+        Assert.Equal((120, 1), (GM.天數, GM.回合));
+        Assert.False(GM.遊戲結束.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void A_used_up_card_leaves_a_blank_slot_that_cannot_be_clicked()
+    {
+        NewGame();
+        Click("bag_btn");
+        Click("bag_system.卡片0");
+        for (int i = 0; i < 3; i++) Click("使用");
+        Engine.Frame();
+        var bag = Find<bag_system>("背包");
+        Assert.Equal(Find<card_system>("卡片系統").cards[10], bag.cards[0]);
+        Assert.False(bag.卡片[0].interactable);
+        Assert.Equal("", bag.持有數_文字[0].text);
+    }
+
+    [Fact]
+    public void The_load_page_confirms_only_once_a_slot_is_chosen()
+    {
+        Engine.Load("Menu");
+        Engine.Frame();
+        Click("載入存檔");
+        Assert.False(Engine.Click("確定"));
+        Click("存檔0");
+        Assert.True(Engine.Click("確定"));
+    }
+}
