@@ -10,7 +10,7 @@ public class JobTests : Play
     static string Text(string name) { return Find<Text>(name).text; }
 
     [Fact]
-    public void Serial_code_a_wrong_code_is_refused_the_right_one_unlocks_and_back_closes_the_entry()
+    public void Serial_code_a_wrong_code_is_refused_the_right_one_unlocks_once_and_back_closes_the_entry()
     {
         Engine.Load("Menu");
         Engine.Frame();
@@ -33,6 +33,8 @@ public class JobTests : Play
         Click("輸入序號");
         Click("menu_script.返回");
         Assert.False(menu.輸入序號頁面.gameObject.activeSelf);
+        Click("輸入正確確認");
+        Assert.False(Shown("輸入序號"));
     }
 
     [Fact]
@@ -244,7 +246,9 @@ public class JobTests : Play
         Click("結局確認");
         Assert.Equal(GM.L_結局[picture], GM.結局圖.sprite);
         Click("結局圖");
+        Engine.Frame();
         Assert.NotNull(GameObject.Find("start_btn"));
+        Assert.Equal(0, Engine.Errors);
     }
 
     [Fact]

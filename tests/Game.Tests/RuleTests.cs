@@ -168,4 +168,48 @@ public class RuleTests : Play
         Click("存檔0");
         Assert.True(Engine.Click("確定"));
     }
+
+    [Fact]
+    public void Choosing_a_heroine_shows_her_and_back_clears_the_choice()
+    {
+        Engine.Load("Menu");
+        Engine.Frame();
+        Click("start_btn");
+        var select = Find<player_select>("Canvas");
+        Click("knight");
+        Assert.Equal(("THE KNIGHT", 1, false, true), (select.name_eng.text, select.slec, select.knight.interactable, select.loli.interactable));
+        Assert.False(select.title_L.gameObject.activeSelf);
+        Click("返回");
+        Assert.True(select.title_L.gameObject.activeSelf);
+        Assert.False(select.dialog_loli.gameObject.activeSelf);
+        Assert.True(select.knight.interactable);
+    }
+
+    [Fact]
+    public void The_seventh_straight_work_day_pays_a_bonus_of_one_salary()
+    {
+        NewGame("loli", 0.5f);
+        P1.job_tileX = 2;
+        P1.現職工作 = "遊戲美術設計";
+        P1.上班消耗體力 = 10;
+        P1.phase2 = false;
+        P1.連續上班天數 = 6;
+        Seed(r => r.Next(0, 100) < 85);
+        Engine.Run(10);
+        Assert.Equal((7, 3000 - 270 + 1800 * 2), (P1.連續上班天數, P1.money));
+        Assert.Equal("任職滿7日\n老闆發給獎金$1800", P1.連續工作獎勵文字.text);
+    }
+
+    [Fact]
+    public void The_npc_gives_no_allowance_to_a_working_player()
+    {
+        NewGame();
+        P1.job_tileX = 2;
+        Roll(6, r => r.Next(1, 3) == 1);
+        RunUntil(() => GM.回合 == 3, 40);
+        int before = P1.money;
+        var npc = Find<npc_script>("NPC");
+        RunUntil(() => npc.phase1, 15);
+        Assert.Equal(before, P1.money);
+    }
 }
