@@ -139,6 +139,7 @@ namespace Host
             foreach (var e in events) Share(events[0], e);
             Loading.Fill(events.ToArray());
 
+            // The notices that each turn shows and hides itself start hidden, as the scene held them.
             foreach (var notice in new[] { ps1.扣錢加體, ps1.負債, ps1.破產, ps2.扣錢加體, ps2.負債, ps2.破產 }) notice.gameObject.SetActive(false);
             manager.天數 = 1;
             ps1.HP = ps2.HP = 50;

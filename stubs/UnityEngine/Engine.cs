@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new List<Object>();
         static readonly List<Object> changed = new List<Object>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        static readonly Dictionary<(System.Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(System.Type, string), MethodInfo> methods = new Dictionary<(System.Type, string), MethodInfo>();
         static string pendingScene;
         static AsyncOperation pendingAsync;
         static bool building;
@@ -30,7 +30,7 @@ namespace UnityEngine
 
         public static void Register(string scene, Action build) { scenes[scene] = build; }
 
-        /// <summary>Loads a scene at once, outside any frame.</summary>
+        /// <summary>Loads a scene at once; a load the game asks for is done this way at the end of the frame.</summary>
         public static void Load(string scene)
         {
             foreach (var g in objects.ToArray()) if (!g.kept) Remove(g);
