@@ -8,6 +8,16 @@ public class RuleTests : Play
 {
     static Card_shop Shop { get { return Find<Card_shop>("卡片商店"); } }
 
+    /// <summary>A new game where player 1 already holds the job at (2,0) and this turn is a working day.</summary>
+    static void Employed()
+    {
+        NewGame("loli", 0.5f);
+        P1.job_tileX = 2;
+        P1.現職工作 = "遊戲美術設計";
+        P1.上班消耗體力 = 10;
+        P1.phase2 = false;
+    }
+
     [Fact]
     public void Shop_sells_the_chosen_cards_for_player_1s_money_and_the_bag_shows_them()
     {
@@ -93,12 +103,8 @@ public class RuleTests : Play
     [Fact]
     public void A_tired_worker_takes_leave_unpaid_until_the_notice_is_closed()
     {
-        NewGame("loli", 0.5f);
-        P1.job_tileX = 2;
-        P1.現職工作 = "遊戲美術設計";
-        P1.上班消耗體力 = 10;
+        Employed();
         P1.HP = 4;
-        P1.phase2 = false;
         Engine.Run(7);
         Assert.True(P1.體力不足畫面.gameObject.activeSelf);
         Assert.Equal(3000 - 270, P1.money);
@@ -188,11 +194,7 @@ public class RuleTests : Play
     [Fact]
     public void The_seventh_straight_work_day_pays_a_bonus_of_one_salary()
     {
-        NewGame("loli", 0.5f);
-        P1.job_tileX = 2;
-        P1.現職工作 = "遊戲美術設計";
-        P1.上班消耗體力 = 10;
-        P1.phase2 = false;
+        Employed();
         P1.連續上班天數 = 6;
         Seed(r => r.Next(0, 100) < 85);
         Engine.Run(10);
