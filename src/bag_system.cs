@@ -285,7 +285,14 @@ public class bag_system : MonoBehaviour
     }
     public void sell_card()//販賣卡片
     {
-
+        for (int i = 0; i < 卡片.Length; i++)
+        {
+            if (is_select[i] == true)
+            {
+                玩家.GetComponent<player_state>().money = 玩家.GetComponent<player_state>().money + cards[i].price;
+                cards[i].持有數 -= 1;
+            }
+        }
     }
     /// <summary>
     /// Clears the selection, then hides the bag after a 0.5 second delay, giving the animation time

@@ -167,15 +167,20 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Bag_holds_three_stamina_cards_on_day_1_and_using_one_applies_it()
+    public void Bag_holds_three_stamina_cards_on_day_1_sells_one_for_its_price_and_using_one_applies_it()
     {
         NewGame();
         P1.HP = 40;
         Click("bag_btn");
-        Click("bag_system.卡片0");
-        Click("使用");
         var bag = Find<bag_system>("背包");
-        Assert.Equal((48, 2), (P1.HP, bag.cards[0].持有數));
+        int money = P1.money;
+        Click("販賣");
+        Assert.Equal((money, "持有×03"), (P1.money, bag.持有數_文字[0].text));
+        Click("bag_system.卡片0");
+        Click("販賣");
+        Assert.Equal((money + bag.cards[0].price, "持有×02"), (P1.money, bag.持有數_文字[0].text));
+        Click("使用");
+        Assert.Equal((48, 1), (P1.HP, bag.cards[0].持有數));
         Assert.Equal(Find<card_system>("卡片系統").cards[5], bag.cards[0]);
         Assert.True(bag.卡片提示[3].gameObject.activeSelf);
     }
