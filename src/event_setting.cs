@@ -651,8 +651,7 @@ public class event_setting : MonoBehaviour {
 					事件編號 = 抽事件 [ran];
 				} else {
 					// Each card that resolves shows its image for 2 seconds, applies its effect
-					// after the wait, then clears 觸發 and sets phase4. Cards 4 and 14 only set
-					// phase4.
+					// after the wait, then clears 觸發 and sets phase4.
 					switch (事件編號) {
 					case 1: 
 						// Random.Range(1000, 2501) gives 1000..2500. The amount is written into
@@ -692,6 +691,7 @@ public class event_setting : MonoBehaviour {
 						player.GetComponent<player_state> ().phase4 = true;
 						break;
 					case 4:
+						觸發 = false;
 						player.GetComponent<player_state> ().phase4 = true;
 						break;
 
@@ -813,6 +813,7 @@ public class event_setting : MonoBehaviour {
 						player.GetComponent<player_state> ().phase4 = true;
 						break;
 					case 14:
+						觸發 = false;
 						player.GetComponent<player_state> ().phase4 = true;
 						break;
 					case 15:
@@ -847,9 +848,11 @@ public class event_setting : MonoBehaviour {
 						break;
 					}
 					// A choice card waits here, with no new draw, until its 是/否 handler clears 觸發.
+					// The played tile then lets go of the player, so a later answer skips its handlers.
 					while (事件編號 >= 16 && 觸發) {
 						yield return null;
 					}
+					player = null;
 				}
 			}
 			// Same flow as the 玩家1 block, against player_state1. The two blocks must be kept in
@@ -895,6 +898,7 @@ public class event_setting : MonoBehaviour {
 						player.GetComponent<player_state1> ().phase4 = true;
 						break;
 					case 4:
+						觸發 = false;
 						player.GetComponent<player_state1> ().phase4 = true;
 						break;
 
@@ -1004,6 +1008,7 @@ public class event_setting : MonoBehaviour {
 						player.GetComponent<player_state1> ().phase4 = true;
 						break;
 					case 14:
+						觸發 = false;
 						player.GetComponent<player_state1> ().phase4 = true;
 						break;
 					case 15:

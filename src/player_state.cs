@@ -472,8 +472,8 @@ public class player_state : MonoBehaviour
                             }
                             else if (上課中 == true)
                             {
-                                // If HP is too low for class, nothing happens and phase2 stays
-                                // false. The shown code sets no way out in that case.
+                                // If HP is too low for class, the tired notice is shown, and
+                                // 體力不足按鈕確認 sets phase2 as on a work day.
                                 if (HP > 上課消耗體力)
                                 {
                                     執行工作文字.text = "上課學習一技之長...";
@@ -504,7 +504,10 @@ public class player_state : MonoBehaviour
                                         is_added[i] = false;
                                     }
                                 }
-
+                                else
+                                {
+                                    體力不足畫面.gameObject.SetActive(true);
+                                }
                             }
                             else
                             {
@@ -644,7 +647,7 @@ public class player_state : MonoBehaviour
                                         if (可以應徵)
                                         {
                                             // The offer is not shown again for the job already
-                                            // held. Clearing 可以應徵 stops the panel from reopening
+                                            // held, and that tile step ends. Clearing 可以應徵 stops the panel from reopening
                                             // each frame, and the flag only comes back in turn
                                             // cleanup.
                                             if(現職工作 != target.GetComponent<company_script>().工作名稱)
@@ -652,6 +655,10 @@ public class player_state : MonoBehaviour
                                                 正職文字.text = target.GetComponent<company_script>().工作名稱 + "\n薪資$" + target.GetComponent<company_script>().基數 + "      　  　體力-" + target.GetComponent<company_script>().扣除體力 + "\n年資累積:"+ 專業年資.name + "  錄取率 " + 錄取率大小;
                                                 應徵正職.gameObject.SetActive(true);
                                                 可以應徵 = false;
+                                            }
+                                            else
+                                            {
+                                                phase4 = true;
                                             }
                                         }
                                     }

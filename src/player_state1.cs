@@ -494,11 +494,12 @@ public class player_state1 : MonoBehaviour
                             }
                             else
                             {
-                                // Counts a skipped workday. phase2 is not finished on this path.
+                                // Counts a skipped workday, which finishes phase2.
                                 請假天數 += 1;
                                 體力不足畫面.gameObject.SetActive(true);
                                 yield return new WaitForSeconds(1.5f);
                                 體力不足畫面.gameObject.SetActive(false);
+                                phase2 = true;
                             }
                         }
                         else if (上課中)
@@ -728,7 +729,7 @@ public class player_state1 : MonoBehaviour
                                             }
                                         }
                                         // Applying again to the job already held is skipped. In
-                                        // that case phase4 is not set in this branch.
+                                        // that case the else below ends the tile step.
                                         if (可以應徵 == true && 現職工作 != target.GetComponent<company_script>().工作名稱)
                                         {
                                             正職文字.text =
@@ -788,6 +789,10 @@ public class player_state1 : MonoBehaviour
                                                 錄取失敗.gameObject.SetActive(false);
                                                 phase4 = true;
                                             }
+                                        }
+                                        else
+                                        {
+                                            phase4 = true;
                                         }
 
 

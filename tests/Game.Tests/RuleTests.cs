@@ -101,7 +101,7 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void A_tired_worker_takes_leave_unpaid_until_the_notice_is_closed()
+    public void A_tired_worker_or_student_takes_leave_unpaid_until_the_notice_is_closed()
     {
         Employed();
         P1.HP = 4;
@@ -113,6 +113,71 @@ public class RuleTests : Play
         Assert.True(P1.phase2);
         Engine.Frame();
         Assert.True(Find<Button>("骰子").interactable);
+
+        Fresh();
+        NewGame("loli", 0.5f);
+        (P1.上課中, P1.上課天數, P1.上課費用, P1.上課消耗體力, P1.HP, P1.phase2) = (true, 5, 300, 5, 0, false);
+        Engine.Run(7);
+        Assert.True(P1.體力不足畫面.gameObject.activeSelf);
+        Assert.Equal((3000 - 200, 5), (P1.money, P1.上課天數));
+        Click("player_state.體力不足按鈕");
+        Engine.Frame();
+        Assert.True(Find<Button>("骰子").interactable);
+    }
+
+    [Fact]
+    public void The_computer_too_tired_to_work_ends_its_turn_without_a_click()
+    {
+        NewGame();
+        var p2 = Find<player_state1>("玩家2");
+        (p2.job_tileX, p2.現職工作, p2.上班消耗體力, p2.HP, p2.phase2) = (2, "遊戲美術設計", 10, 0, false);
+        Roll(6, r => r.Next(1, 3) == 1);
+        RunUntil(() => GM.回合 == 3, 40);
+        Assert.Equal(1, p2.請假天數);
+    }
+
+    [Fact]
+    public void Landing_on_a_tile_of_the_job_already_held_ends_the_step_for_either_player()
+    {
+        NewGame();
+        P1.ability[3].value = P1.ability[7].value = 10;
+        P1.現職工作 = "遊戲美術設計";
+        Roll(2);
+        Assert.False(P1.應徵正職.gameObject.activeSelf);
+        RunUntil(() => GM.回合 == 2, 3);
+
+        var p2 = Find<player_state1>("玩家2");
+        p2.ability[3].value = p2.ability[7].value = 10;
+        p2.現職工作 = "遊戲美術設計";
+        Seed(r => r.Next(1, 7) == 2);
+        RunUntil(() => GM.回合 == 3, 20);
+        Assert.Equal((2, 0), (Find<player_scrpit1>("玩家2").tileX, Find<player_scrpit1>("玩家2").tileY));
+    }
+
+    [Fact]
+    public void A_played_event_tile_is_disarmed_and_an_answer_runs_only_its_own_tile()
+    {
+        NewGame();
+        Seed(r => r.Next(1, 7) == 3 && r.Next(0, 100) is 16 or 17);
+        Click("骰子");
+        RunUntil(() => P1.phase4, 10);
+        Assert.False(GameObject.Find("tile 3,0").GetComponent<event_setting>().觸發);
+
+        Fresh();
+        NewGame();
+        Seed(r => r.Next(1, 7) == 3 && r.Next(0, 100) is >= 31 and <= 38);
+        Click("骰子");
+        RunUntil(() => GM.天數 == 2 && P1.my_turn, 80);
+        Engine.Run(5);
+        Roll(6, r => r.Next(1, 3) == 1 && r.Next(1, 3) == 1 && r.Next(0, 100) is >= 31 and <= 38);
+        RunUntil(() => GM.天數 == 3 && P1.my_turn, 80);
+        Engine.Run(5);
+        Roll(6, r => r.Next(1, 3) == 1 && r.Next(0, 100) is >= 69 and <= 73);
+        Assert.True(GameObject.Find("tile 15,0").GetComponent<event_setting>().事件[15].gameObject.activeSelf);
+        int money = P1.money;
+        Seed(r => r.Next(0, 100) < 60 && r.Next(0, 100) < 60 && r.Next(0, 100) < 60);
+        Click("是1");
+        Assert.Equal(money + 500, P1.money);
     }
 
     [Fact]
