@@ -731,6 +731,8 @@ public class Game_Manager : MonoBehaviour
             {
                 // Branches are tried in order and the first match wins. A player with more than 60
                 // idle turns gets one of the first two endings whatever their other stats are.
+                // Each narrower test comes before the broader one it lies in (4 before 3, 6 and 7
+                // before 5), so every ending can be reached.
                 if (玩家1.GetComponent<player_state>().無業次數 > 60 && 玩家1.GetComponent<player_state>().打工次數 < 60)
                 {
                     結局圖.sprite = K_結局[0];
@@ -746,20 +748,15 @@ public class Game_Manager : MonoBehaviour
                     結局圖.sprite = K_結局[2];
                     結局提示框文字.text = "低下結局 - 忙碌的打工族";
                 }
-                else if (玩家1.GetComponent<player_state>().綜合指數 < 4)
-                {
-                    結局圖.sprite = K_結局[3];
-                    結局提示框文字.text = "平凡結局 - 平凡上班族";
-                }
                 else if (玩家1.GetComponent<player_state>().綜合指數 < 4 && 玩家1.GetComponent<player_state>().year[0].value > 40 )
                 {
                     結局圖.sprite = K_結局[4];
                     結局提示框文字.text = "平凡結局 - 服務業店員";
                 }
-                else if ( 玩家1.GetComponent<player_state>().ability[5].value > 30 )
+                else if (玩家1.GetComponent<player_state>().綜合指數 < 4)
                 {
-                    結局圖.sprite = K_結局[5];
-                    結局提示框文字.text = "高階結局 - 分店經理";
+                    結局圖.sprite = K_結局[3];
+                    結局提示框文字.text = "平凡結局 - 平凡上班族";
                 }
                 else if (玩家1.GetComponent<player_state>().ability[5].value > 40 && 玩家1.GetComponent<player_state>().money > 200000)
                 {
@@ -770,6 +767,11 @@ public class Game_Manager : MonoBehaviour
                 {
                     結局圖.sprite = K_結局[7];
                     結局提示框文字.text = "人上人結局 - 從政";
+                }
+                else if ( 玩家1.GetComponent<player_state>().ability[5].value > 30 )
+                {
+                    結局圖.sprite = K_結局[5];
+                    結局提示框文字.text = "高階結局 - 分店經理";
                 }
 
             }
@@ -792,20 +794,15 @@ public class Game_Manager : MonoBehaviour
                     結局圖.sprite = L_結局[2];
                     結局提示框文字.text = "低下結局 - 忙碌的打工族";
                 }
-                else if (玩家1.GetComponent<player_state>().綜合指數 < 4)
-                {
-                    結局圖.sprite = L_結局[3];
-                    結局提示框文字.text = "平凡結局 - 平凡上班族";
-                }
                 else if (玩家1.GetComponent<player_state>().綜合指數 < 4 && 玩家1.GetComponent<player_state>().year[0].value > 40)
                 {
                     結局圖.sprite = L_結局[4];
                     結局提示框文字.text = "平凡結局 - 服務業店員";
                 }
-                else if (玩家1.GetComponent<player_state>().ability[5].value > 30)
+                else if (玩家1.GetComponent<player_state>().綜合指數 < 4)
                 {
-                    結局圖.sprite = L_結局[5];
-                    結局提示框文字.text = "高階結局 - 分店經理";
+                    結局圖.sprite = L_結局[3];
+                    結局提示框文字.text = "平凡結局 - 平凡上班族";
                 }
                 else if (玩家1.GetComponent<player_state>().ability[5].value > 40 && 玩家1.GetComponent<player_state>().money > 200000)
                 {
@@ -816,6 +813,11 @@ public class Game_Manager : MonoBehaviour
                 {
                     結局圖.sprite = L_結局[7];
                     結局提示框文字.text = "人上人結局 - 從政";
+                }
+                else if (玩家1.GetComponent<player_state>().ability[5].value > 30)
+                {
+                    結局圖.sprite = L_結局[5];
+                    結局提示框文字.text = "高階結局 - 分店經理";
                 }
 
             }

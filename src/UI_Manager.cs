@@ -141,13 +141,13 @@ public class UI_Manager : MonoBehaviour
         if (player_k.gameObject.GetComponent<player_state1>().is_working)
         {
             上課或工作_k.color = new Color(255f, 255f, 255f, 255f);
-            上課或工作_k.sprite = 工作;
+            上課或工作_k.sprite = 工作_K;
             上課或工作文字_k.text = player_k.gameObject.GetComponent<player_state1>().現職工作;
         }
         else if (player_k.gameObject.GetComponent<player_state1>().上課中)
         {
             上課或工作_k.color = new Color(255f, 255f, 255f, 255f);
-            上課或工作_k.sprite = 上課;
+            上課或工作_k.sprite = 上課_k;
         }
         else
         {

@@ -176,8 +176,8 @@ public class bag_system : MonoBehaviour
             }
             else
             {
-                // The text always prefixes 0, so 3 is shown as "持有×03" and 12 as "持有×012".
-                持有數_文字[i].text = "持有×0" + cards[i].持有數;
+                // The count takes at least two digits, so 3 is shown as "持有×03" and 12 as "持有×12".
+                持有數_文字[i].text = "持有×" + cards[i].持有數.ToString("00");
                 卡片[i].image.sprite = cards[i].card_image;
             }
 
@@ -221,7 +221,7 @@ public class bag_system : MonoBehaviour
                         // Raise between 5 and 15 percent: a salary of 30000 with n = 10 becomes
                         // 33000, truncated to an int.
                         int n = UnityEngine.Random.Range(5, 16);
-                        玩家.GetComponent<player_state>().薪資 = (int)(玩家.GetComponent<player_state>().薪資 * (100 + n) * 0.01);
+                        玩家.GetComponent<player_state>().加薪 += (int)(玩家.GetComponent<player_state>().薪資 * n * 0.01);
                         加薪_文字.text = "薪水調整" + n + "%";
                         卡片提示[0].gameObject.SetActive(true);
                         break;

@@ -301,7 +301,7 @@ public class event_setting : MonoBehaviour {
 					player.GetComponent<player_state> ().ability [6].value++;
 					// The float product is truncated. For example 30000 becomes 33000, and 9
 					// becomes 9 (9.9 cut down).
-					player.GetComponent<player_state> ().薪資 = (int)(player.GetComponent<player_state> ().薪資 * 1.1f);
+					player.GetComponent<player_state> ().加薪 += (int)(player.GetComponent<player_state> ().薪資 * 0.1f);
 					StartCoroutine (等待 (2f));
 					player.GetComponent<player_state> ().phase4 = true;
 					觸發 = false;
@@ -309,7 +309,7 @@ public class event_setting : MonoBehaviour {
 				if (player == GM.GetComponent<Game_Manager> ().玩家2) {
 					player.GetComponent<player_state1> ().ability [0].value++;
 					player.GetComponent<player_state1> ().ability [6].value++;
-					player.GetComponent<player_state1> ().薪資 = (int)(player.GetComponent<player_state1> ().薪資 * 1.1f);
+					player.GetComponent<player_state1> ().加薪 += (int)(player.GetComponent<player_state1> ().薪資 * 0.1f);
 					StartCoroutine (等待 (2f));
 					player.GetComponent<player_state1> ().phase4 = true;
 					觸發 = false;
@@ -371,14 +371,14 @@ public class event_setting : MonoBehaviour {
 				if (player == GM.GetComponent<Game_Manager> ().玩家1) {
 					// Money is a plain subtraction with no floor, so it can go negative.
 					player.GetComponent<player_state> ().money -= 3000;
-					player.GetComponent<player_state> ().薪資 = (int)(player.GetComponent<player_state> ().薪資 * 1.1f);
+					player.GetComponent<player_state> ().加薪 += (int)(player.GetComponent<player_state> ().薪資 * 0.1f);
 					StartCoroutine (等待 (2f));
 					player.GetComponent<player_state> ().phase4 = true;
 					觸發 = false;
 				}
 				if (player == GM.GetComponent<Game_Manager> ().玩家2) {
 					player.GetComponent<player_state1> ().money -= 3000;
-					player.GetComponent<player_state1> ().薪資 = (int)(player.GetComponent<player_state1> ().薪資 * 1.1f);
+					player.GetComponent<player_state1> ().加薪 += (int)(player.GetComponent<player_state1> ().薪資 * 0.1f);
 					StartCoroutine (等待 (2f));
 					player.GetComponent<player_state1> ().phase4 = true;
 					觸發 = false;
@@ -655,14 +655,14 @@ public class event_setting : MonoBehaviour {
 					switch (事件編號) {
 					case 1: 
 						// Random.Range(1000, 2501) gives 1000..2500. The amount is written into
-						// the card text and then subtracted from money.
+						// the card text and then added to money.
 						int ran賠償 = Random.Range (1000, 2501);
 						事件文字 = 事件內容 [1] + ran賠償 + "元。";
 						需調整文字 [0].text = 事件文字;
 						事件 [0].gameObject.SetActive (true);
 						yield return new WaitForSeconds (2f);
 						事件 [0].gameObject.SetActive (false);
-						player.GetComponent<player_state> ().money -= ran賠償;
+						player.GetComponent<player_state> ().money += ran賠償;
 						// Only recorded on this component. The hospital stay itself is not applied
 						// in this method.
 						住院回合數 = 3;
@@ -796,9 +796,9 @@ public class event_setting : MonoBehaviour {
 						事件 [11].gameObject.SetActive (true);
 						yield return new WaitForSeconds (2f);
 						事件 [11].gameObject.SetActive (false);
-						// This uses a double factor, unlike the float used in the handlers. Both
-						// truncate toward zero, so 30000 becomes 33000.
-						player.GetComponent<player_state> ().薪資 = (int)(player.GetComponent<player_state> ().薪資 * 1.1);
+						// The 10% raise is kept in 加薪, on top of the company tier, and truncates
+						// toward zero, so 30000 becomes 33000.
+						player.GetComponent<player_state> ().加薪 += (int)(player.GetComponent<player_state> ().薪資 * 0.1f);
 						觸發 = false;
 						player.GetComponent<player_state> ().phase4 = true;
 						break;
@@ -872,7 +872,7 @@ public class event_setting : MonoBehaviour {
 						事件 [0].gameObject.SetActive (true);
 						yield return new WaitForSeconds (2f);
 						事件 [0].gameObject.SetActive (false);
-						player.GetComponent<player_state1> ().money -= ran賠償;
+						player.GetComponent<player_state1> ().money += ran賠償;
 						住院回合數 = 3;
 						可否轉運卡 = true;
 						可否補償 = true;
@@ -994,7 +994,7 @@ public class event_setting : MonoBehaviour {
 						事件 [11].gameObject.SetActive (true);
 						yield return new WaitForSeconds (2f);
 						事件 [11].gameObject.SetActive (false);
-						player.GetComponent<player_state1> ().薪資 = (int)(player.GetComponent<player_state1> ().薪資 * 1.1);
+						player.GetComponent<player_state1> ().加薪 += (int)(player.GetComponent<player_state1> ().薪資 * 0.1f);
 						觸發 = false;
 						player.GetComponent<player_state1> ().phase4 = true;
 						break;
@@ -1038,6 +1038,10 @@ public class event_setting : MonoBehaviour {
 						事件 [19].gameObject.SetActive (true);
 						break;
 					}
+					while (事件編號 >= 16 && 觸發) {
+						yield return null;
+					}
+					player = null;
 				}
 			}
 			// Yields once per frame so the infinite loop does not block the game.

@@ -25,9 +25,9 @@ public class levelLoader : MonoBehaviour {
         {
            
            // Unity reports async loading up to 0.9 until activation, so dividing by 0.9 fills the
-           // slider. The percent text uses the raw value and tops out near 90 %.
+           // slider and the percent text.
            float progress = Mathf.Clamp01(operation.progress / .9f);
-            loading趴數.text = (operation.progress*100f).ToString("0")+" %";
+            loading趴數.text = (progress*100f).ToString("0")+" %";
             slider.value = progress;
             // Updates the display once per frame until the scene finishes loading.
             yield return null;

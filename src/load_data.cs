@@ -441,12 +441,11 @@ public class load_data : MonoBehaviour
             char_number[2] = PlayerPrefs.GetInt("ch_num_s2");
             char_number[3] = PlayerPrefs.GetInt("ch_num_s3");
 
-            // A slot counts as occupied only when its stored money is non-zero. A real save
-            // holding exactly 0 money shows no avatar, money or day, just like a slot that was
-            // never written.
+            // A slot counts as occupied only when its stored day is non-zero, as every real save
+            // is on day 1 or later, whatever its money.
             for (int i=0; i<4;i++)
             {
-                if (Money[i]!=0)
+                if (Day[i]!=0)
                 {
                     // char_number 1 selects sprite k and 2 selects sprite l. Any other value keeps
                     // the avatar's current sprite but still shows it.

@@ -29,6 +29,10 @@ public class player_state : MonoBehaviour
     public int daily_cost;
     public int money;
     public int 薪資;
+    /// <summary>
+    /// Raises won at this job, kept on top of the company tier that Update sets each frame.
+    /// </summary>
+    public int 加薪;
     public int 負債回合數;
     public int 負債倒數;
     public int 上班消耗體力;
@@ -193,7 +197,8 @@ public class player_state : MonoBehaviour
         // The benefit counter shows days remaining out of 12. For example, 失業給付天數 = 3 displays "9
         // / 12".
         失業給付文字.text = 12-失業給付天數 + " / " + 12;
-        if (現在的正職 != null)
+        // A player who no longer holds the job, as after being fired, is paid nothing.
+        if (現在的正職 != null && !string.IsNullOrEmpty(現職工作))
         {
             // The salary tier comes from the seniority entry whose name matches the company's
             // 增加年資. Seniority below 10 pays 基數, below 20 pays 年資10, below 30 pays 年資20, and
@@ -204,22 +209,26 @@ public class player_state : MonoBehaviour
                 {
                     if (year[i].value<10)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().基數;
+                        薪資 = 現在的正職.GetComponent<company_script>().基數 + 加薪;
                     }
                     else if (year[i].value>=0 && year[i].value < 20)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資10;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資10 + 加薪;
                     }
                     else if (year[i].value >= 20 && year[i].value < 30)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資20;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資20 + 加薪;
                     }
                     else
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資30;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資30 + 加薪;
                     }
                 }
             }
+        }
+        else
+        {
+            薪資 = 0;
         }
         天數文字.text = "Day " + 天數;
         // is_working is set here from 現職工作 and then set again below from 薪資. The 薪資 check runs
@@ -405,10 +414,9 @@ public class player_state : MonoBehaviour
                                         }
                                         else if (隨機獎勵 >= 95)
                                         {
-                                            // This raise is only kept while 現在的正職 is null.
-                                            // Otherwise Update resets 薪資 to the company tier on
-                                            // the next frame.
-                                            薪資 = (int)(薪資 * 1.05);
+                                            // The raise is kept in 加薪, which Update adds to
+                                            // the company tier from the next frame on.
+                                            加薪 += (int)(薪資 * 0.05);
                                             連續工作獎勵文字.text = "任職滿7日\n表現良好，老闆幫你調薪";
                                             連續工作獎勵.gameObject.SetActive(true);
                                             yield return new WaitForSeconds(2);
@@ -428,7 +436,7 @@ public class player_state : MonoBehaviour
                                         }
                                         else if (隨機獎勵 >= 90)
                                         {
-                                            薪資 = (int)(薪資 * 1.05);
+                                            加薪 += (int)(薪資 * 0.05);
                                             連續工作獎勵文字.text = "任職滿15日\n表現良好，老闆幫你調薪";
                                             連續工作獎勵.gameObject.SetActive(true);
                                             yield return new WaitForSeconds(2);
@@ -448,7 +456,7 @@ public class player_state : MonoBehaviour
                                         }
                                         else if (隨機獎勵 >= 70)
                                         {
-                                            薪資 = (int)(薪資 * 1.05);
+                                            加薪 += (int)(薪資 * 0.05);
                                             連續工作獎勵文字.text = "任職滿25日\n表現良好，老闆幫你調薪";
                                             連續工作獎勵.gameObject.SetActive(true);
                                             yield return new WaitForSeconds(2);
@@ -465,8 +473,13 @@ public class player_state : MonoBehaviour
                                 else
                                 {
                                     // Without enough stamina, phase2 stays false. The turn only
-                                    // moves on when 體力不足按鈕確認 sets it.
-                                    請假天數++;
+                                    // moves on when 體力不足按鈕確認 sets it. The leave day is
+                                    // counted once, as the notice opens, and ends the work streak.
+                                    if (!體力不足畫面.gameObject.activeSelf)
+                                    {
+                                        請假天數++;
+                                    }
+                                    連續上班天數 = 0;
                                     體力不足畫面.gameObject.SetActive(true);
                                 }
                             }
@@ -843,6 +856,8 @@ public class player_state : MonoBehaviour
         現職工作 = target.GetComponent<company_script>().工作名稱;
         現在的正職 = target;
         薪資 = target.GetComponent<company_script>().基數;
+        加薪 = 0;
+        連續上班天數 = 0;
         上班消耗體力 = target.GetComponent<company_script>().扣除體力;
         job_tileX = gameObject.GetComponent<player_scrpit1>().tileX;
         job_tile_Y = gameObject.GetComponent<player_scrpit1>().tileY;

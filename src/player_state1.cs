@@ -23,6 +23,7 @@ public class player_state1 : MonoBehaviour
     public int money;                //玩家持有金錢
 
     public int 薪資;          //職業所能賺取的薪資
+    public int 加薪;          //在此職業得到的加薪，Update加在年資薪資上
 
     public int 負債回合數;             //透支天數
     public int 負債倒數;               //限時破產剩餘天數
@@ -201,7 +202,8 @@ public class player_state1 : MonoBehaviour
         失業給付文字.text = 12 - 失業給付天數 + " / 12";
 
 
-        if (現在的正職 != null)
+        // A player who no longer holds the job, as after being fired, is paid nothing.
+        if (現在的正職 != null && !string.IsNullOrEmpty(現職工作))
         {
 
             for (int i = 0; i < year.Length; i++)
@@ -212,22 +214,26 @@ public class player_state1 : MonoBehaviour
                     // whose name matches the company's 增加年資.
                     if (year[i].value < 10)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().基數;
+                        薪資 = 現在的正職.GetComponent<company_script>().基數 + 加薪;
                     }
                     else if (year[i].value >= 0 && year[i].value < 20)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資10;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資10 + 加薪;
                     }
                     else if (year[i].value >= 20 && year[i].value < 30)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資20;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資20 + 加薪;
                     }
                     else
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資30;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資30 + 加薪;
                     }
                 }
             }
+        }
+        else
+        {
+            薪資 = 0;
         }
 
         天數文字.text = "Day " + 天數;
@@ -425,9 +431,10 @@ public class player_state1 : MonoBehaviour
                                     }
                                     else
                                     {
-                                        // The raise is 5% and truncated to an int. For example,
-                                        // 2000 becomes 2100 and 1999 becomes 2098.
-                                        薪資 = (int)(薪資 * 1.05);
+                                        // The raise is 5% and truncated to an int, kept in 加薪 on
+                                        // top of the tier. For example, 2000 becomes 2100 and 1999
+                                        // becomes 2098.
+                                        加薪 += (int)(薪資 * 0.05);
                                         連續工作獎勵文字.text = "任職滿7日\n表現良好，老闆幫你調薪";
                                         連續工作獎勵.gameObject.SetActive(true);
                                         yield return new WaitForSeconds(2);
@@ -451,7 +458,7 @@ public class player_state1 : MonoBehaviour
                                     }
                                     else
                                     {
-                                        薪資 = (int)(薪資 * 1.05);
+                                        加薪 += (int)(薪資 * 0.05);
                                         連續工作獎勵文字.text = "任職滿15日\n表現良好，老闆幫你調薪";
                                         連續工作獎勵.gameObject.SetActive(true);
                                         yield return new WaitForSeconds(2);
@@ -475,15 +482,15 @@ public class player_state1 : MonoBehaviour
                                     }
                                     else
                                     {
-                                        薪資 = (int)(薪資 * 1.05);
+                                        加薪 += (int)(薪資 * 0.05);
                                         連續工作獎勵文字.text = "任職滿25日\n表現良好，老闆幫你調薪";
                                         連續工作獎勵.gameObject.SetActive(true);
                                         yield return new WaitForSeconds(2);
                                         連續工作獎勵.gameObject.SetActive(false);
                                     }
                                 }
-                                // phase2 is set only after a paid workday. When stamina is short,
-                                // it stays false until the tired-screen button calls 體力不足按鈕確認.
+                                // phase2 is set here after a paid workday. When stamina is short,
+                                // the tired-screen branch below sets it.
                                 phase2 = true;
                                 // is_added is cleared so the next settlement can list abilities
                                 // again.
@@ -494,8 +501,10 @@ public class player_state1 : MonoBehaviour
                             }
                             else
                             {
-                                // Counts a skipped workday, which finishes phase2.
+                                // Counts a skipped workday, which finishes phase2 and ends the
+                                // work streak.
                                 請假天數 += 1;
+                                連續上班天數 = 0;
                                 體力不足畫面.gameObject.SetActive(true);
                                 yield return new WaitForSeconds(1.5f);
                                 體力不足畫面.gameObject.SetActive(false);
@@ -505,7 +514,7 @@ public class player_state1 : MonoBehaviour
                         else if (上課中)
                         {
                             // When a course day has too little stamina, nothing is charged and
-                            // phase2 stays false.
+                            // the tired screen ends phase2, as on a workday.
                             if (HP > 上課消耗體力)
                             {
                                 執行工作文字.text = "上課學習一技之長...";
@@ -540,6 +549,13 @@ public class player_state1 : MonoBehaviour
                                 {
                                     is_added[i] = false;
                                 }
+                            }
+                            else
+                            {
+                                體力不足畫面.gameObject.SetActive(true);
+                                yield return new WaitForSeconds(1.5f);
+                                體力不足畫面.gameObject.SetActive(false);
+                                phase2 = true;
                             }
                         }
                         else
@@ -777,6 +793,8 @@ public class player_state1 : MonoBehaviour
                                                 // A new job starts at the company's base salary and
                                                 // replaces the stamina cost of work.
                                                 薪資 = target.GetComponent<company_script>().基數;
+                                                加薪 = 0;
+                                                連續上班天數 = 0;
                                                 上班消耗體力 = target.GetComponent<company_script>().扣除體力;
                                                 phase4 = true;
                                             }

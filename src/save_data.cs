@@ -610,9 +610,9 @@ public class save_data : MonoBehaviour
         // extra calls.
         for (int i = 0; i < 4; i++)
         {
-            // Money 0 is treated as "slot empty". A slot that was saved while player 1 had exactly
-            // 0 money therefore shows no avatar, money or day, even though its keys exist.
-            if (Money[i] != 0)
+            // Day 0 is treated as "slot empty": a saved game is on day 1 or later, whatever its
+            // money.
+            if (Day[i] != 0)
             {
                 // Only character numbers 1 and 2 pick a sprite. Any other value leaves whatever
                 // sprite the Image already had, yet the avatar is still switched on below.

@@ -48,7 +48,7 @@ public class JobTests : Play
         Assert.True(loader.loadingScreen.activeSelf);
         Assert.Null(GameObject.Find("bgm"));
         Engine.Frame();
-        Assert.Equal("23 %", loader.loading趴數.text);
+        Assert.Equal("25 %", loader.loading趴數.text);
         Assert.Equal(0.25f, loader.slider.value, 3);
         RunUntil(() => Shown("GM"), 1);
     }
@@ -154,6 +154,14 @@ public class JobTests : Play
 
         Fresh();
         NewGame();
+        Seed(r => r.Next(1, 7) == 3 && r.Next(0, 100) < 5);
+        int before = P1.money;
+        Click("骰子");
+        Engine.Run(6);
+        Assert.InRange(P1.money - before, 1000, 2500);
+
+        Fresh();
+        NewGame();
         Seed(r => r.Next(1, 7) == 3 && r.Next(0, 100) is >= 69 and <= 73);
         Click("骰子");
         Engine.Run(6);
@@ -234,6 +242,7 @@ public class JobTests : Play
     [Theory]
     [InlineData(61, 0, "低下結局 - 流落街頭的遊民", 0)]
     [InlineData(0, 35, "高階結局 - 分店經理", 5)]
+    [InlineData(0, 45, "人上人結局 - 企業老闆", 6)]
     public void Ending_on_day_121_names_player_1s_ending_and_its_picture_returns_to_the_menu(int idle, int contacts, string ending, int picture)
     {
         NewGame();
@@ -241,6 +250,7 @@ public class JobTests : Play
         P1.無業次數 = idle;
         if (contacts > 0) foreach (var a in P1.ability) a.value = 30;
         P1.ability[5].value = contacts;
+        P1.money = 250000;
         Roll(6, r => r.Next(1, 3) == 1);
         RunUntil(() => GM.天數 == 121, 60);
         Engine.Frame();

@@ -86,17 +86,29 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void Salary_follows_the_years_in_the_companys_category_and_sets_the_daily_cost()
+    public void Salary_follows_the_years_in_the_companys_category_sets_the_daily_cost_keeps_a_raise_on_top_and_stops_when_fired()
     {
         NewGame();
         Engine.Frame();
         Assert.Equal((0, 200), (P1.薪資, P1.daily_cost));
-        P1.job_tileX = 2;
+        (P1.job_tileX, P1.現職工作) = (2, "遊戲美術設計");
         foreach (var (years, pay) in new[] { (0, 1800), (10, 2000), (20, 2200), (30, 2500) })
         {
             P1.year[3].value = years;
             Engine.Frame();
             Assert.Equal((pay, pay * 15 / 100), (P1.薪資, P1.daily_cost));
+        }
+
+        // Event card 12 (draw 55) raises the pay by 10%; card 5 (draw 18) fires the player.
+        foreach (var (draw, working, pay) in new[] { (55, true, 1980), (18, false, 0) })
+        {
+            Fresh();
+            Employed();
+            Engine.Run(7);
+            Roll(3, r => r.Next(0, 100) == draw);
+            RunUntil(() => P1.phase4, 5);
+            Engine.Frame();
+            Assert.Equal((working, pay), (P1.is_working, P1.薪資));
         }
     }
 
@@ -107,7 +119,7 @@ public class RuleTests : Play
         P1.HP = 4;
         Engine.Run(7);
         Assert.True(P1.體力不足畫面.gameObject.activeSelf);
-        Assert.Equal(3000 - 270, P1.money);
+        Assert.Equal((3000 - 270, 1), (P1.money, P1.請假天數));
         Assert.False(Find<Button>("骰子").interactable);
         Click("player_state.體力不足按鈕");
         Assert.True(P1.phase2);
@@ -134,6 +146,14 @@ public class RuleTests : Play
         Roll(6, r => r.Next(1, 3) == 1);
         RunUntil(() => GM.回合 == 3, 40);
         Assert.Equal(1, p2.請假天數);
+
+        Fresh();
+        NewGame();
+        p2 = Find<player_state1>("玩家2");
+        (p2.上課中, p2.上課天數, p2.上課費用, p2.上課消耗體力, p2.HP, p2.phase2) = (true, 5, 300, 10, 0, false);
+        Roll(6, r => r.Next(1, 3) == 1);
+        RunUntil(() => GM.回合 == 3, 40);
+        Assert.Equal(5, p2.上課天數);
     }
 
     [Fact]
@@ -265,13 +285,31 @@ public class RuleTests : Play
         Engine.Run(10);
         Assert.Equal((7, 3000 - 270 + 1800 * 2), (P1.連續上班天數, P1.money));
         Assert.Equal("任職滿7日\n老闆發給獎金$1800", P1.連續工作獎勵文字.text);
+
+        Fresh();
+        Employed();
+        P1.連續上班天數 = 6;
+        Seed(r => r.Next(0, 100) >= 95);
+        Engine.Run(10);
+        Assert.Equal("任職滿7日\n表現良好，老闆幫你調薪", P1.連續工作獎勵文字.text);
+        Assert.Equal(1890, P1.薪資);
+
+        Fresh();
+        NewGame();
+        var p2 = Find<player_state1>("玩家2");
+        (p2.job_tileX, p2.現職工作, p2.上班消耗體力, p2.連續上班天數, p2.phase2) = (2, "遊戲美術設計", 10, 6, false);
+        Roll(6, r => r.Next(1, 3) == 1);
+        RunUntil(() => GM.回合 == 2, 20);
+        Seed(r => r.Next(0, 100) >= 95);
+        RunUntil(() => GM.回合 == 3, 40);
+        Assert.Equal((7, "任職滿7日\n表現良好，老闆幫你調薪", 1890), (p2.連續上班天數, p2.連續工作獎勵文字.text, p2.薪資));
     }
 
     [Fact]
     public void The_npc_gives_no_allowance_to_a_working_player()
     {
         NewGame();
-        P1.job_tileX = 2;
+        (P1.job_tileX, P1.現職工作) = (2, "遊戲美術設計");
         Roll(6, r => r.Next(1, 3) == 1);
         RunUntil(() => GM.回合 == 3, 40);
         int before = P1.money;
