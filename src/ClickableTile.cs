@@ -34,9 +34,9 @@ public class ClickableTile : MonoBehaviour {
 		} else {
 			on_it = false;
 		}
-		// is_click stays true for only one frame because it is reset at the end of this Update;
-		// the tile must read rdm_num in that frame.
-		if (GameObject.Find ("Button").GetComponent<BtnOnclick> ().is_click == true) {
+		// Only the tile under the unit takes the roll. is_click stays true until that tile resets
+		// it at the end of this Update; the tile must read rdm_num in that frame.
+		if (on_it && GameObject.Find ("Button").GetComponent<BtnOnclick> ().is_click == true) {
 				steps = GameObject.Find ("Button").GetComponent<BtnOnclick> ().rdm_num;
 				Debug.Log (steps);
 				// All steps are applied in one frame; the wait coroutine delays nothing here
@@ -72,9 +72,10 @@ public class ClickableTile : MonoBehaviour {
 					}
 				}
 		}
-        // Each tile clears the shared flag, so the first tile updated in that frame resets it for
-        // the others.
-        GameObject.Find("Button").GetComponent<BtnOnclick>().is_click = false;
+        // The tile under the unit clears the shared flag once it has taken the roll.
+        if (on_it) {
+            GameObject.Find("Button").GetComponent<BtnOnclick>().is_click = false;
+        }
     }
 
 	void OnMouseUp(){

@@ -27,7 +27,6 @@ public class MapEditor : MonoBehaviour
     void Start()
     {
         roll_btn = GameObject.Find("roll_btn").GetComponent<Button>();
-        current_box = map[0, 0];
         // Only the outer ring and the middle column are filled. boxes[0] sits at (4,4) and the
         // index runs left along row 4, up column 0, then (1,0). The middle column runs from
         // boxes[10] at (2,3) up to boxes[13] at (2,0), then along row 0 and down column 4 to
@@ -55,6 +54,7 @@ public class MapEditor : MonoBehaviour
         map[2, 4] = boxes[2];
         map[3, 4] = boxes[1];
         map[4, 4] = boxes[0];
+        current_box = map[0, 0];
         // movable mirrors map: 1 where a box exists, 0 for an empty cell.
         for (int i = 0; i <= 4; i++)
         {
@@ -84,8 +84,12 @@ public class MapEditor : MonoBehaviour
             roll_btn.GetComponent<BtnOnclick>().is_click = false;
         }
         //動態化矩陣資料
-        steps--;
-        pos_x--;
+        // One box to the left for each step of the roll, until the steps run out.
+        if (steps > 0)
+        {
+            steps--;
+            pos_x--;
+        }
         // Clamping at 0 keeps the map index in range. pos_y is not changed by this method.
         if(pos_x <= 0 )
         {

@@ -62,15 +62,18 @@ public class Movement : MonoBehaviour
                 {
                     next_box = map[10];
                 }
+                this_box = next_box;
             }
             else if (this_box == map[9] || this_box == map[12])
             {
                 next_box = map[13];
+                this_box = next_box;
             }
             else
             {
+                // The box after the one just reached follows it in map.
                 this_box = next_box;
-                next_box = map[i + 1];
+                next_box = map[System.Array.IndexOf(map, this_box) + 1];
             }
             next_pos = new Vector3(next_box.transform.position.x, next_box.transform.position.y + 0.5f, next_box.transform.position.z);
             // Each pass moves at most PlayerSpeed toward next_pos, starting from this object's

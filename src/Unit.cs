@@ -26,7 +26,7 @@ public class Unit : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        
+        next_pos = transform.position;
 
     }
    
@@ -34,7 +34,7 @@ public class Unit : MonoBehaviour
     void Update()
     {
         // Snaps the piece to next_pos every frame, so the move happens in one jump with no easing;
-        // next_pos starts at the world origin until the first MoveNextTile call.
+        // next_pos starts where the piece was placed, until the first MoveNextTile call.
         transform.position = next_pos;      
     }
 

@@ -19,6 +19,10 @@ public class player_state2 : MonoBehaviour {
     public int daily_cost;
     public int money;
     public int 薪資;
+    /// <summary>
+    /// Raises won at this job, kept on top of the company tier that Update sets each frame.
+    /// </summary>
+    public int 加薪;
     public int 負債回合數;
     public int 負債倒數;
     public int 上班消耗體力;
@@ -197,19 +201,19 @@ public class player_state2 : MonoBehaviour {
                 {
                     if(year[j].value < 10)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().基數;
+                        薪資 = 現在的正職.GetComponent<company_script>().基數 + 加薪;
                     }
                     else if(year[j].value >= 0 && year[j].value < 20)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資10;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資10 + 加薪;
                     }
                     else if (year[j].value >= 20 && year[j].value < 30)
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資20;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資20 + 加薪;
                     }
                     else
                     {
-                        薪資 = 現在的正職.GetComponent<company_script>().年資30;
+                        薪資 = 現在的正職.GetComponent<company_script>().年資30 + 加薪;
                     }
                     
                 }
@@ -303,6 +307,11 @@ public class player_state2 : MonoBehaviour {
                     yield return new WaitForSeconds(2f);
                     扣錢加體.gameObject.SetActive(true);
                     yield return new WaitForSeconds(2f);
+                    // Unclicked, the notice pays the day's cost itself as it closes.
+                    if (!扣錢按過)
+                    {
+                        扣錢囉();
+                    }
                     扣錢加體.gameObject.SetActive(false);
                     phase1 = true;
                 }
@@ -397,10 +406,9 @@ public class player_state2 : MonoBehaviour {
                                 }
                                 else if(隨機獎勵>=95)
                                 {
-                                        // The raise truncates, so 1999 becomes 2098. It lasts only
-                                        // until Update resets the wage from the company's
-                                        // seniority table next frame.
-                                        薪資 = (int)(薪資 * 1.05);
+                                        // The raise truncates, so 1999 becomes 2098. It is kept in
+                                        // 加薪, which Update adds to the company's seniority wage.
+                                        加薪 += (int)(薪資 * 0.05);
                                         連續工作獎勵文字.text = "任職滿7日" + "\n" + "表現良好" + "，" + "老闆幫你調薪";
                                         連續工作獎勵.gameObject.SetActive(true);
                                         yield return new WaitForSeconds(2f);
@@ -428,7 +436,7 @@ public class player_state2 : MonoBehaviour {
                                 else if (隨機獎勵>=90)
                                 {
 
-                                        薪資 = (int)(薪資 * 1.05);
+                                        加薪 += (int)(薪資 * 0.05);
                                         連續工作獎勵文字.text = "任職滿15日" + "\n" + "表現良好" + "，" + "老闆幫你調薪";
                                         連續工作獎勵.gameObject.SetActive(true);
                                         yield return new WaitForSeconds(2f);
@@ -455,7 +463,7 @@ public class player_state2 : MonoBehaviour {
                                 }
                                 else if (隨機獎勵 >= 70)
                                 {
-                                        薪資 = (int)(薪資 * 1.05);
+                                        加薪 += (int)(薪資 * 0.05);
                                         連續工作獎勵文字.text = "任職滿25日" + "\n" + "表現良好" + "，" + "老闆幫你調薪";
                                         連續工作獎勵.gameObject.SetActive(true);
                                         yield return new WaitForSeconds(2f);
@@ -474,15 +482,20 @@ public class player_state2 : MonoBehaviour {
                         }
                         else
                         {
-                            請假天數 += 1;
+                            // The leave day is counted once, as the notice opens, and ends the
+                            // work streak.
+                            if (!體力不足畫面.gameObject.activeSelf)
+                            {
+                                請假天數 += 1;
+                            }
+                            連續上班天數 = 0;
                             體力不足畫面.gameObject.SetActive(true);
                         }
                     }
                     else if (上課中)
                     {
-                        // Same strict HP rule as work, but failing it here shows nothing and
-                        // leaves phase2 false, so this check repeats every frame until HP or state
-                        // changes.
+                        // Same strict HP rule as work; failing it shows the tired notice, whose
+                        // button sets phase2.
                         if (HP > 上課消耗體力)
                         {
                             執行工作文字.text = "上課學習一技之長...";
@@ -515,6 +528,10 @@ public class player_state2 : MonoBehaviour {
 
 
 
+                        }
+                        else
+                        {
+                            體力不足畫面.gameObject.SetActive(true);
                         }
                     }
 
@@ -619,8 +636,8 @@ public class player_state2 : MonoBehaviour {
                             }
                         }
 
-                        // Applying for the job already held is skipped. 可以應徵 is cleared so the
-                        // panel isn't rebuilt on later frames.
+                        // Applying for the job already held is skipped and ends the tile step.
+                        // 可以應徵 is cleared so the panel isn't rebuilt on later frames.
                         if (可以應徵&&現職工作!=target.GetComponent<company_script>().工作名稱)
                         {
                             正職文字.text = target.GetComponent<company_script>().工作名稱 + "\n" +"薪資$" + target.GetComponent<company_script>().基數
@@ -631,6 +648,10 @@ public class player_state2 : MonoBehaviour {
 
                             應徵正職.gameObject.SetActive(true);
                             可以應徵 = false;
+                        }
+                        else if (可以應徵)
+                        {
+                            phase4 = true;
                         }
 
 
@@ -820,6 +841,8 @@ public class player_state2 : MonoBehaviour {
         現職工作 = target.GetComponent<company_script>().工作名稱;
         現在的正職 = target;
         薪資 = target.GetComponent<company_script>().基數;
+        加薪 = 0;
+        連續上班天數 = 0;
         上班消耗體力 = target.GetComponent<company_script>().扣除體力;
 
         錄取成功.gameObject.SetActive(false);

@@ -127,10 +127,9 @@ public class tst : MonoBehaviour {
             steps = GameObject.Find("Button").GetComponent<BtnOnclick>().rdm_num;
             GameObject.Find("Button").GetComponent<BtnOnclick>().is_click = false;
         }
-        // All steps are spent in a single frame. Only one tile advance can happen here, because
-        // target changes and now_target stays on the old tile until the piece arrives. Any steps
-        // left over only turn the direction.
-        while(steps > 0)
+        // One step is taken each time the piece has arrived: the advance changes target, and
+        // now_target stays on the old tile until the piece gets there.
+        while(steps > 0 && now_target == target)
         {
             //判斷是否改
             if(tileX == 0 && tileY == 0 && unit_direction == 2)
@@ -583,8 +582,7 @@ public class tst : MonoBehaviour {
                 }
 
             }
-            // Counts down even when no tile advance happens, so steps is always 0 when the frame
-            // ends.
+            // Counts down the step just taken.
             steps -= 1;
         }
 

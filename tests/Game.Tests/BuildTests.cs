@@ -35,6 +35,19 @@ public class BuildTests : Play
     }
 
     [Fact]
+    public void A_roll_is_taken_by_the_tile_under_the_unit()
+    {
+        var unit = Board();
+        unit.tileX = 2;
+        for (int x = 0; x < 19; x++)
+            for (int y = 0; y < 12; y++) GameObject.Find("Tile_" + x + "_" + y).GetComponent<ClickableTile>().enabled = true;
+        var button = Find<BtnOnclick>("Button");
+        (button.rdm_num, button.is_click) = (1, true);
+        Engine.Frame();
+        Assert.Equal((3, 0, false), (unit.tileX, unit.tileY, button.is_click));
+    }
+
+    [Fact]
     public void The_path_between_two_road_cells_goes_round_the_off_road_cells()
     {
         var unit = Board();
