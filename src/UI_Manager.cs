@@ -176,7 +176,7 @@ public class UI_Manager : MonoBehaviour
         }
         // The overall score is sum × 2 / 100, capped at 8. Abilities summing to 150 give 3.0, and
         // any sum of 400 or more gives 8.0.
-        ave = (float)(ave * 2 /100 ) ;
+        ave = ave * 2 /100 ;
         if(ave >= 8 )
         {
             ave = 8f;
@@ -223,7 +223,7 @@ public class UI_Manager : MonoBehaviour
             ave_k += ability_k[i].value;
         }
         // Same formula as the first character: a sum of 150 gives 3.0, capped at 8.
-        ave_k = (float)(ave_k * 2 / 100);
+        ave_k = ave_k * 2 / 100;
         if (ave_k >= 8)
         {
             ave_k = 8f;

@@ -722,7 +722,7 @@ public class player_state1 : MonoBehaviour
                                         // with seniority 0 gives (6 + 14) / 10 = 2, and 2 / 4.5 ≈
                                         // 0.44. A result of 1 or more always passes the roll
                                         // below.
-                                        錄取率 = (float)((綜合指數 * 3f + 專業指數 * 7f) / 10f + 專業年資.value / 10) / 4.5f;
+                                        錄取率 = ((綜合指數 * 3f + 專業指數 * 7f) / 10f + 專業年資.value / 10) / 4.5f;
                                         if(錄取率 < 0.4f)
                                         {
                                             錄取率大小 = "<40%";
