@@ -343,8 +343,7 @@ public class player_state : MonoBehaviour
                                 if (負債回合數 <7 && 負債按過 == false && 扣錢按過 == true)
                                 {
                                     負債按過 = true;
-                                    int temp = 負債倒數 - 1;
-                                    負債文字.text = "您的戶頭存款已透支。\n快想辦法開源節流吧！" + "\n負債倒數 " + temp + " 回合";
+                                    負債文字.text = "您的戶頭存款已透支。\n快想辦法開源節流吧！" + "\n負債倒數 " + (負債倒數 - 1) + " 回合";
                                     yield return new WaitForSeconds(1.0f);
                                     負債.gameObject.SetActive(true);
                                     負債回合數++;
@@ -825,8 +824,7 @@ public class player_state : MonoBehaviour
     /// </summary>
     public void 確認應徵囉()
     {
-        float temp_rnd = Random.Range(0.0f, 1.0f);
-        if(錄取率 >= temp_rnd)
+        if(錄取率 >= Random.Range(0.0f, 1.0f))
         {
             string 現職;
             if(現職工作 == null)

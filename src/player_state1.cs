@@ -354,8 +354,7 @@ public class player_state1 : MonoBehaviour
                             // The message shows the countdown after today's overdraft day is
                             // counted. For example, with 負債回合數 at 2, 負債倒數 is 5, so the text says 4
                             // and the counter then becomes 3.
-                            int temp = 負債倒數 - 1;
-                            負債文字.text = "您的戶頭存款已透支。\n快想辦法開源節流吧！\n負債倒數 " + temp + " 回合";
+                            負債文字.text = "您的戶頭存款已透支。\n快想辦法開源節流吧！\n負債倒數 " + (負債倒數 - 1) + " 回合";
                             yield return new WaitForSeconds(1f);
                             負債.gameObject.SetActive(true);
                             負債回合數++;

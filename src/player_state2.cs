@@ -329,8 +329,7 @@ public class player_state2 : MonoBehaviour {
                     else if (負債回合數 < 7 && !負債按過 && 扣錢按過)
                     {
                         負債按過 = true;
-                        int temp = 負債倒數 - 1;
-                        負債文字.text = "您的戶頭存款已透支" + "。"+"\n" + "快想辦法開源節流吧！" + "\n"+"負債倒數" +" " +temp +" "+"回合";
+                        負債文字.text = "您的戶頭存款已透支" + "。"+"\n" + "快想辦法開源節流吧！" + "\n"+"負債倒數" +" " + (負債倒數 - 1) +" "+"回合";
                         yield return new WaitForSeconds(1f);
                         負債.gameObject.SetActive(true);
                     }
