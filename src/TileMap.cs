@@ -96,12 +96,12 @@ public class TileMap : MonoBehaviour
     /// <summary>
     /// Dijkstra from the Unit's tile to (x, y). Entering a tile costs its type's movementCost and a
     /// tile that is not walkable is never entered. The path runs from the Unit's own tile to (x, y);
-    /// an unwalkable or unreachable target leaves currnetPath null.
+    /// an unwalkable or unreachable target leaves currentPath null.
     /// </summary>
     public void GeneratePathTo(int x, int y)
     {
         Unit unit = GameObject.Find("Unit").GetComponent<Unit>();
-        unit.currnetPath = null;
+        unit.currentPath = null;
         if (tileTypes[tiles[x, y]].isWalkable == false)
         {
             return;
@@ -160,6 +160,6 @@ public class TileMap : MonoBehaviour
             path.Add(curr);
         }
         path.Reverse();
-        unit.currnetPath = path;
+        unit.currentPath = path;
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Moves a piece one tile at a time along currnetPath and keeps unit_direction (values 1 to 4) in
+/// Moves a piece one tile at a time along currentPath and keeps unit_direction (values 1 to 4) in
 /// step with the board layout, turning at corners and choosing at random at crossings.
 /// </summary>
 public class Unit : MonoBehaviour
@@ -13,7 +13,7 @@ public class Unit : MonoBehaviour
     public int unit_direction = 1;
     public TileMap map;
     public AnimationClip ani;
-    public List<Node> currnetPath;
+    public List<Node> currentPath;
     public bool move;
     public bool ani_play;
     /// <summary>
@@ -55,21 +55,21 @@ public class Unit : MonoBehaviour
        
         
         // A null path means the move has finished or was never set, so the call does nothing.
-        if (currnetPath == null)
+        if (currentPath == null)
             return;
         
         
         now_pos = gameObject.transform.position;
         // Grid to world scaling differs slightly per axis; tile (4, 7) lands at (8.98, 15.68, 0).
-        next_pos = new Vector3(currnetPath[1].x*2.245f,currnetPath[1].y*2.24f);
+        next_pos = new Vector3(currentPath[1].x*2.245f,currentPath[1].y*2.24f);
         Debug.Log(now_pos + "   "+ next_pos);
         ani_play = true;
        
-        tileX = currnetPath[1].x;//角色移動算法
-        tileY = currnetPath[1].y;
+        tileX = currentPath[1].x;//角色移動算法
+        tileY = currentPath[1].y;
         // Dropping the tile just left makes the new tile index 0, so the next call again reads
         // index 1 as its target.
-        currnetPath.RemoveAt(0);
+        currentPath.RemoveAt(0);
 
         // The four outer corners, (0,0), (0,11), (18,11) and (18,0), turn the piece along the
         // border. The turn depends on the direction it arrives from.
@@ -491,9 +491,9 @@ public class Unit : MonoBehaviour
         // Ends the move when only the current tile is left or when rdm_num on the object named
         // "Button" reaches 0. Each Find call looks up the scene again, so that object must exist
         // or a NullReferenceException is thrown.
-        if (currnetPath.Count == 1 || GameObject.Find("Button").GetComponent<BtnOnclick>().rdm_num == 0)
+        if (currentPath.Count == 1 || GameObject.Find("Button").GetComponent<BtnOnclick>().rdm_num == 0)
         {
-            currnetPath = null;
+            currentPath = null;
         }
 
 

@@ -25,13 +25,13 @@ public class BuildTests : Play
     {
         var unit = Board();
         GameObject.Find("Tile_3_0").SendMessage("OnMouseUp");
-        Assert.Equal(new[] { 0, 1, 2, 3 }, unit.currnetPath.Select(n => n.x));
-        Assert.All(unit.currnetPath, n => Assert.Equal(0, n.y));
+        Assert.Equal(new[] { 0, 1, 2, 3 }, unit.currentPath.Select(n => n.x));
+        Assert.All(unit.currentPath, n => Assert.Equal(0, n.y));
         unit.MoveNextTile();
         Assert.Equal((1, 0), (unit.tileX, unit.tileY));
 
         GameObject.Find("Tile_2_2").SendMessage("OnMouseUp");
-        Assert.Null(unit.currnetPath);
+        Assert.Null(unit.currentPath);
     }
 
     [Fact]
@@ -52,7 +52,7 @@ public class BuildTests : Play
     {
         var unit = Board();
         GameObject.Find("Tile_4_2").SendMessage("OnMouseUp");
-        Assert.Equal(new[] { (0, 0), (1, 0), (2, 0), (3, 0), (4, 0), (4, 1), (4, 2) }, unit.currnetPath.Select(n => (n.x, n.y)));
+        Assert.Equal(new[] { (0, 0), (1, 0), (2, 0), (3, 0), (4, 0), (4, 1), (4, 2) }, unit.currentPath.Select(n => (n.x, n.y)));
     }
 
     [Fact]
