@@ -58,9 +58,9 @@ public class load_data : MonoBehaviour
         // readable there after this screen's UI is destroyed.
         DontDestroyOnLoad(gameObject);
         存檔[0].onClick.AddListener(auto_click);
-        存檔[1].onClick.AddListener(s1_clcik);
-        存檔[2].onClick.AddListener(s2_clcik);
-        存檔[3].onClick.AddListener(s3_clcik);
+        存檔[1].onClick.AddListener(s1_click);
+        存檔[2].onClick.AddListener(s2_click);
+        存檔[3].onClick.AddListener(s3_click);
         確定.onClick.AddListener(_load);
         返回.onClick.AddListener(_return);
     }
@@ -89,7 +89,7 @@ public class load_data : MonoBehaviour
         load_s2 = false;
         load_s3 = false;
     }
-    public void s1_clcik()
+    public void s1_click()
     {
 
         for (int x = 0; x < 4; x++)
@@ -196,9 +196,9 @@ public class load_data : MonoBehaviour
 
     }
     /// <summary>
-    /// Same read sequence as s1_clcik, using the "_s2" key suffix and highlight bar 2.
+    /// Same read sequence as s1_click, using the "_s2" key suffix and highlight bar 2.
     /// </summary>
-    public void s2_clcik()
+    public void s2_click()
     {
         for (int x = 0; x < 4; x++)
         {
@@ -291,9 +291,9 @@ public class load_data : MonoBehaviour
         ability_2[7] = PlayerPrefs.GetInt("a7_2_s2");
     }
     /// <summary>
-    /// Same read sequence as s1_clcik, using the "_s3" key suffix and highlight bar 3.
+    /// Same read sequence as s1_click, using the "_s3" key suffix and highlight bar 3.
     /// </summary>
-    public void s3_clcik()
+    public void s3_click()
     {
         for (int x = 0; x < 4; x++)
         {

@@ -28,7 +28,7 @@ public class train_select : MonoBehaviour
         現在玩家.gameObject.GetComponent<player_state>().phase4 = true;
     }
     /// <summary>
-    /// The chosen course is the option whose button is non-interactable (see onlick0..11). If none
+    /// The chosen course is the option whose button is non-interactable (see onclick0..11). If none
     /// is chosen, nothing is enrolled, but phase4 is still set.
     /// </summary>
     public void go()
@@ -67,18 +67,18 @@ public class train_select : MonoBehaviour
         {
             選項文字[i].text = "　" + target.GetComponent<train_class>().職訓課程[i].課程名稱 + "　　$" + target.GetComponent<train_class>().職訓課程[i].總計.ToString("N0") + "/" + target.GetComponent<train_class>().職訓課程[i].回合 + "日" ;
         }
-        選項[0].onClick.AddListener(onlick0);
-        選項[1].onClick.AddListener(onlick1);
-        選項[2].onClick.AddListener(onlick2);
-        選項[3].onClick.AddListener(onlick3);
-        選項[4].onClick.AddListener(onlick4);
-        選項[5].onClick.AddListener(onlick5);
-        選項[6].onClick.AddListener(onlick6);
-        選項[7].onClick.AddListener(onlick7);
-        選項[8].onClick.AddListener(onlick8);
-        選項[9].onClick.AddListener(onlick9);
-        選項[10].onClick.AddListener(onlick10);
-        選項[11].onClick.AddListener(onlick11);
+        選項[0].onClick.AddListener(onclick0);
+        選項[1].onClick.AddListener(onclick1);
+        選項[2].onClick.AddListener(onclick2);
+        選項[3].onClick.AddListener(onclick3);
+        選項[4].onClick.AddListener(onclick4);
+        選項[5].onClick.AddListener(onclick5);
+        選項[6].onClick.AddListener(onclick6);
+        選項[7].onClick.AddListener(onclick7);
+        選項[8].onClick.AddListener(onclick8);
+        選項[9].onClick.AddListener(onclick9);
+        選項[10].onClick.AddListener(onclick10);
+        選項[11].onClick.AddListener(onclick11);
 
         返回.onClick.AddListener(rtrn);
         確定.onClick.AddListener(go);
@@ -109,7 +109,7 @@ public class train_select : MonoBehaviour
     /// the selection. It also clears the text and the flags, so Update lists only this course's
     /// abilities.
     /// </summary>
-    public void onlick0()
+    public void onclick0()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -122,7 +122,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick1()
+    public void onclick1()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -135,7 +135,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick2()
+    public void onclick2()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -148,7 +148,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick3()
+    public void onclick3()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -161,7 +161,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick4()
+    public void onclick4()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -174,7 +174,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick5()
+    public void onclick5()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -187,7 +187,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick6()
+    public void onclick6()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -200,7 +200,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick7()
+    public void onclick7()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -213,7 +213,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick8()
+    public void onclick8()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -226,7 +226,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick9()
+    public void onclick9()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -239,7 +239,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick10()
+    public void onclick10()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
@@ -252,7 +252,7 @@ public class train_select : MonoBehaviour
             is_added[j] = false;
         }
     }
-    public void onlick11()
+    public void onclick11()
     {
         for (int i = 0; i < 選項.Length; i++)
         {
